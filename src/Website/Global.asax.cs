@@ -8,7 +8,7 @@ namespace FindPages
         public static void RegisterRoutes(RouteCollection routes)
         {
             routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
-            routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Home", action = "Index", id = "" });
+            routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Criteria", action = "Index", id = "" });
         }
 
         protected void Application_Start()

@@ -25,7 +25,7 @@ namespace FindPages.Controllers
                 pc.Value = criteria.Value;
                 pc.Type = (PropertyDataType)Enum.Parse(typeof(PropertyDataType), criteria.Type);
                 pc.Condition = (CompareCondition)Enum.Parse(typeof(CompareCondition), criteria.Condition);   
-                if (criteria.Name == string.Empty)
+                if (criteria.Name + "" == string.Empty)
                     pc.Name = criteria.CommonPropertyName;
                 else
                     pc.Name = criteria.Name;
