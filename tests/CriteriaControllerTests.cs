@@ -18,7 +18,7 @@ public class CriteriaControllerTests
     [Fact]
     public void SearchListsPagesWithEditUrls()
     {
-        // MVC's model binder posts an empty Name as null.
+        // MVC's model binder binds an empty Name as null.
         var result = (ViewResult)new CriteriaController().Search(null, new List<Criteria> {
             new Criteria { CommonPropertyName = "PageTypeName", Condition = "Equal", Type = "String", Value = "ArticlePage", Required = "on" },
             new Criteria { Name = "Author", CommonPropertyName = "PageName", Condition = "Equal", Type = "String", Value = "Bob" } });
