@@ -37,10 +37,10 @@ namespace FindPages.Controllers
                 var pages = new List<ResultItem>();
                 foreach (var page in filteredPages)
                 {
-                    ResultItem resulItem = new ResultItem();
-                    resulItem.PageName = page.PageName;
-                    resulItem.EditUrl = EPiServer.UriSupport.ResolveUrlFromUIBySettings("edit/default.aspx?id=" + page.PageLink);
-                    pages.Add(resulItem);
+                    ResultItem resultItem = new ResultItem();
+                    resultItem.PageName = page.PageName;
+                    resultItem.EditUrl = EPiServer.UriSupport.ResolveUrlFromUIBySettings("edit/default.aspx?id=" + page.PageLink);
+                    pages.Add(resultItem);
                 }
                 return View("Result", pages);
             }
