@@ -74,8 +74,7 @@ namespace FindPages.Models
         { 
             get 
             {
-                string[] list = Enum.GetNames(typeof(CompareCondition));
-                return list;
+                return Enum.GetNames(typeof(CompareCondition));
             }
         }
         
@@ -83,8 +82,7 @@ namespace FindPages.Models
         {
             get
             {
-                string[] list = Enum.GetNames(typeof(PropertyDataType));
-                return list;
+                return Enum.GetNames(typeof(PropertyDataType));
             }
         }
 
@@ -92,10 +90,9 @@ namespace FindPages.Models
         {
             get
             {
-                string[] list = { "PageName", "Changed", "ChangedBy", "Created", "CreatedBy", "IsDeleted", 
+                return new[] { "PageName", "Changed", "ChangedBy", "Created", "CreatedBy", "IsDeleted", 
                                 "IsModified", "IsReadOnly", "LanguageBranch", "PageTypeName", "PendingPublish", 
                                 "Saved", "StartPublish", "StopPublish", "VisibleInMenu", };
-                return list;
             }
         }
     }
